@@ -532,6 +532,79 @@ namespace LibraryProjectIIwithGuis
         }
         
         /// <summary>
+        ///method to show every book.
+        /// </summary>
+        private void ViewAll()
+        {
+            this.ViewBooks(temp_book => true);
+        }
+        
+        /// <summary>
+        ///method to show the books that are issued to a member.
+        /// </summary>
+        private void ViewOnlyPublished()
+        {
+            this.ViewBooks(temp_book => temp_book.getholder() != 0);
+        }
+        
+        /// <summary>
+        ///method to show the books that are not issued.
+        /// </summary>
+        private void ViewOnlyNonPublished()
+        {
+            this.ViewBooks(temp_book => temp_book.getholder() == 0);
+        }
+        
+        /// <summary>
+        /// Refills the list with one row per book that shown accepts, in list order.
+        /// </summary>
+        private void ViewBooks(Predicate<book> shown)
+        {
+            this.listView1.Items.Clear();
+            for (book temp_book = book.Firstbook; temp_book != null; temp_book = temp_book.Nextbook)
+            {
+                if (shown(temp_book))
+                {
+                    ListViewItem book_item = new ListViewItem(temp_book.getid().ToString());
+                    book_item.SubItems.Add(temp_book.gettitle());
+                    book_item.SubItems.Add(temp_book.getwriter());
+                    book_item.SubItems.Add(temp_book.getholder().ToString());
+                    book_item.SubItems.Add(temp_book.getpublisher());
+                    book_item.SubItems.Add(temp_book.getsubject());
+                    book_item.SubItems.Add(temp_book.getcatagory());
+                    book_item.SubItems.Add(temp_book.getpurchasedate());
+                    this.listView1.Items.Add(book_item);
+                }
+            }
+        }
+        
+        /// <summary>
+        /// The book of the selected row, found by the ID in its first column. With no row
+        /// selected it asks to select a book first and returns null.
+        /// </summary>
+        private book SelectedBook()
+        {
+            if (this.listView1.SelectedItems.Count == 0)
+            {
+                System.Windows.Forms.MessageBox.Show("Please select a book first.", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+                return null;
+            }
+            return book.findbook(int.Parse(this.listView1.SelectedItems[0].Text));
+        }
+        
+        /// <summary>
+        /// Opens the book detail dialog (see book_detail_dialog) and then shows all books again.
+        /// </summary>
+        private void ShowDetail(book shown_book, bool details_editable, bool holder_editable)
+        {
+            using (book_detail_dialog detail = new book_detail_dialog(shown_book, details_editable, holder_editable))
+            {
+                detail.ShowDialog(this);
+            }
+            this.ViewAll();
+        }
+        
+        /// <summary>
         ///method for book search
         /// </summary>
         /// <param name="selection">calling method
@@ -935,6 +1008,61 @@ namespace LibraryProjectIIwithGuis
         private void books_viewnonissued_Click(object sender, System.EventArgs e)
         {
             ViewOnlyNonPublished();
+        }
+        
+        private void books_addbook_Click(object sender, System.EventArgs e)
+        {
+            this.ShowDetail(null, true, false);
+        }
+        
+        private void books_viewdetail_Click(object sender, System.EventArgs e)
+        {
+            book selected = this.SelectedBook();
+            if (selected != null)
+            {
+                this.ShowDetail(selected, false, false);
+            }
+        }
+        
+        private void books_editdetail_Click(object sender, System.EventArgs e)
+        {
+            book selected = this.SelectedBook();
+            if (selected != null)
+            {
+                this.ShowDetail(selected, true, false);
+            }
+        }
+        
+        private void books_deletebook_Click(object sender, System.EventArgs e)
+        {
+            book selected = this.SelectedBook();
+            if (selected != null && System.Windows.Forms.MessageBox.Show("Do you want to delete the book \"" + selected.gettitle() + "\"?", "Delete Book", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                book.removebook(selected);
+                this.ViewAll();
+            }
+        }
+        
+        /// <summary>
+        /// Returns an issued book after a Yes, and opens a book that is not issued with only
+        /// Issued To to fill in.
+        /// </summary>
+        private void books_issuereturn_Click(object sender, System.EventArgs e)
+        {
+            book selected = this.SelectedBook();
+            if (selected == null)
+            {
+                return;
+            }
+            if (selected.getholder() == 0)
+            {
+                this.ShowDetail(selected, false, true);
+            }
+            else if (System.Windows.Forms.MessageBox.Show("The book \"" + selected.gettitle() + "\" is issued to member " + selected.getholder() + ". Do you want to return it?", "Return Book", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                selected.setholder(0);
+                this.ViewAll();
+            }
         }
         
         /// <summary>
