@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using LibraryProjectIIwithGuis;
 using Xunit;
 
 // The book list is static and Windows Forms wants one thread at a time.
