@@ -112,7 +112,7 @@ namespace LibraryProjectIIwithGuis
         }
         
         /// <summary>
-        ///unlinks the given book from the list.
+        ///unlinks the given book, which is in the list.
         /// </summary>
         public static void removebook(book old_book)
         {
@@ -122,14 +122,11 @@ namespace LibraryProjectIIwithGuis
                 return;
             }
             book temp_book = Firstbook;
-            while (temp_book != null && temp_book.Nextbook != old_book)
+            while (temp_book.Nextbook != old_book)
             {
                 temp_book = temp_book.Nextbook;
             }
-            if (temp_book != null)
-            {
-                temp_book.Nextbook = old_book.Nextbook;
-            }
+            temp_book.Nextbook = old_book.Nextbook;
         }
     }
 }
