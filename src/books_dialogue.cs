@@ -614,7 +614,6 @@ namespace LibraryProjectIIwithGuis
             book temp_book = null;
             int length;
             ListViewItem[] book_item = null;
-            temp_book = null;
             // The list is cleared first, so a search with no hits leaves it empty rather than
             // showing the previous results.
             this.listView1.Items.Clear();
@@ -626,14 +625,12 @@ namespace LibraryProjectIIwithGuis
             book_item = new ListViewItem[bookLength];
             length = 0;
             bookIndexer = 0;
-            int temp_cast = selection;
-            // Shifts the 1-based selection to the 0-based case labels. For example, selection 6
-            // becomes case 5.
-            temp_cast = (temp_cast - 1);
             int bookId;
             int tempid;
             int tempholder;
-            switch (temp_cast)
+            // Shifts the 1-based selection to the 0-based case labels. For example, selection 6
+            // becomes case 5.
+            switch (selection - 1)
             {
                 // Each branch adds sub-items in the column order of listView1: ID, Title, Writer,
                 // Issued To, Publisher, Subject, Category, Purchase Date. Adding, removing or
@@ -644,15 +641,14 @@ namespace LibraryProjectIIwithGuis
                     {
                         if (temp_book.gettitle().Contains(book_search.Text))
                         {
-                            int tempholder5000;
-                            int tempid5000 = temp_book.getid();
-                            book_item[length] = new ListViewItem(tempid5000.ToString());
+                            tempid = temp_book.getid();
+                            book_item[length] = new ListViewItem(tempid.ToString());
                             book_item[length].SubItems.Add(temp_book.gettitle());
                             book_item[length].SubItems.Add(temp_book.getwriter());
-                            tempholder5000 = temp_book.getholder();
+                            tempholder = temp_book.getholder();
                             // The holder is an int and is shown as its decimal text in the Issued
                             // To column.
-                            book_item[length].SubItems.Add(tempholder5000.ToString());
+                            book_item[length].SubItems.Add(tempholder.ToString());
                             book_item[length].SubItems.Add(temp_book.getpublisher());
                             book_item[length].SubItems.Add(temp_book.getsubject());
                             book_item[length].SubItems.Add(temp_book.getcatagory());
@@ -666,8 +662,6 @@ namespace LibraryProjectIIwithGuis
                     break;
                 case 1:
                     temp_book = book.Firstbook;
-                    int tempholder5001;
-                    int tempholder5010;
                     int currentId;
                     while ((length < bookLength))
                     {
@@ -676,12 +670,12 @@ namespace LibraryProjectIIwithGuis
                         // 105.
                         if (currentId.ToString().Contains(book_search.Text))
                         {
-                            tempholder5010 = temp_book.getid();
-                            book_item[length] = new ListViewItem(tempholder5010.ToString());
+                            tempid = temp_book.getid();
+                            book_item[length] = new ListViewItem(tempid.ToString());
                             book_item[length].SubItems.Add(temp_book.gettitle());
                             book_item[length].SubItems.Add(temp_book.getwriter());
-                            tempholder5001 = temp_book.getholder();
-                            book_item[length].SubItems.Add(tempholder5001.ToString());
+                            tempholder = temp_book.getholder();
+                            book_item[length].SubItems.Add(tempholder.ToString());
                             book_item[length].SubItems.Add(temp_book.getpublisher());
                             book_item[length].SubItems.Add(temp_book.getsubject());
                             book_item[length].SubItems.Add(temp_book.getcatagory());
@@ -722,14 +716,12 @@ namespace LibraryProjectIIwithGuis
                     {
                         if (temp_book.getpublisher().Contains(book_search.Text))
                         {
-                            int tempid404;
-                            tempid404 = temp_book.getid();
-                            book_item[length] = new ListViewItem(tempid404.ToString());
+                            tempid = temp_book.getid();
+                            book_item[length] = new ListViewItem(tempid.ToString());
                             book_item[length].SubItems.Add(temp_book.gettitle());
                             book_item[length].SubItems.Add(temp_book.getwriter());
-                            int tempholder404;
-                            tempholder404 = temp_book.getholder();
-                            book_item[length].SubItems.Add(tempholder404.ToString());
+                            tempholder = temp_book.getholder();
+                            book_item[length].SubItems.Add(tempholder.ToString());
                             book_item[length].SubItems.Add(temp_book.getpublisher());
                             book_item[length].SubItems.Add(temp_book.getsubject());
                             book_item[length].SubItems.Add(temp_book.getcatagory());
@@ -815,19 +807,16 @@ namespace LibraryProjectIIwithGuis
             book temp_book = null;
             int length;
             ListViewItem[] book_item = null;
-            temp_book = null;
             this.listView1.Items.Clear();
             int bookIndexer;
             int bookLength = this.getBooksLength();
             book_item = new ListViewItem[bookLength];
             length = 0;
             bookIndexer = 0;
-            int temp_cast = selection;
-            temp_cast = (temp_cast - 1);
             int bookId;
             int tempid;
             int tempholder;
-            switch (temp_cast)
+            switch (selection - 1)
             {
                 case 0:
                     temp_book = book.Firstbook;
@@ -835,13 +824,12 @@ namespace LibraryProjectIIwithGuis
                     {
                         if ((temp_book.gettitle() == book_search.Text))
                         {
-                            int tempholder5000;
-                            int tempid5000 = temp_book.getid();
-                            book_item[length] = new ListViewItem(tempid5000.ToString());
+                            tempid = temp_book.getid();
+                            book_item[length] = new ListViewItem(tempid.ToString());
                             book_item[length].SubItems.Add(temp_book.gettitle());
                             book_item[length].SubItems.Add(temp_book.getwriter());
-                            tempholder5000 = temp_book.getholder();
-                            book_item[length].SubItems.Add(tempholder5000.ToString());
+                            tempholder = temp_book.getholder();
+                            book_item[length].SubItems.Add(tempholder.ToString());
                             book_item[length].SubItems.Add(temp_book.getpublisher());
                             book_item[length].SubItems.Add(temp_book.getsubject());
                             book_item[length].SubItems.Add(temp_book.getcatagory());
@@ -855,8 +843,6 @@ namespace LibraryProjectIIwithGuis
                     break;
                 case 1:
                     temp_book = book.Firstbook;
-                    int tempholder5001;
-                    int tempholder5010;
                     int currentId;
                     while ((length < bookLength))
                     {
@@ -865,12 +851,12 @@ namespace LibraryProjectIIwithGuis
                         // matches ID 7.
                         if ((currentId.ToString() == book_search.Text))
                         {
-                            tempholder5010 = temp_book.getid();
-                            book_item[length] = new ListViewItem(tempholder5010.ToString());
+                            tempid = temp_book.getid();
+                            book_item[length] = new ListViewItem(tempid.ToString());
                             book_item[length].SubItems.Add(temp_book.gettitle());
                             book_item[length].SubItems.Add(temp_book.getwriter());
-                            tempholder5001 = temp_book.getholder();
-                            book_item[length].SubItems.Add(tempholder5001.ToString());
+                            tempholder = temp_book.getholder();
+                            book_item[length].SubItems.Add(tempholder.ToString());
                             book_item[length].SubItems.Add(temp_book.getpublisher());
                             book_item[length].SubItems.Add(temp_book.getsubject());
                             book_item[length].SubItems.Add(temp_book.getcatagory());
@@ -911,14 +897,12 @@ namespace LibraryProjectIIwithGuis
                     {
                         if ((temp_book.getpublisher() == book_search.Text))
                         {
-                            int tempid404;
-                            tempid404 = temp_book.getid();
-                            book_item[length] = new ListViewItem(tempid404.ToString());
+                            tempid = temp_book.getid();
+                            book_item[length] = new ListViewItem(tempid.ToString());
                             book_item[length].SubItems.Add(temp_book.gettitle());
                             book_item[length].SubItems.Add(temp_book.getwriter());
-                            int tempholder404;
-                            tempholder404 = temp_book.getholder();
-                            book_item[length].SubItems.Add(tempholder404.ToString());
+                            tempholder = temp_book.getholder();
+                            book_item[length].SubItems.Add(tempholder.ToString());
                             book_item[length].SubItems.Add(temp_book.getpublisher());
                             book_item[length].SubItems.Add(temp_book.getsubject());
                             book_item[length].SubItems.Add(temp_book.getcatagory());
