@@ -506,11 +506,7 @@ namespace LibraryProjectIIwithGuis
         {
             if (components != null)
             {
-                System.IDisposable disposable = components;
-                if (disposable != null)
-                {
-                    disposable.Dispose();
-                }
+                components.Dispose();
             }
         }
         
@@ -527,8 +523,7 @@ namespace LibraryProjectIIwithGuis
                 number_of_books = (number_of_books + 1);
                 temp_book = temp_book.Nextbook;
             }
-            int membersLength = number_of_books;
-            return membersLength;
+            return number_of_books;
         }
         
         /// <summary>
