@@ -1058,19 +1058,17 @@ namespace LibraryProjectIIwithGuis
         /// </summary>
         private void books_searchbook_Click(object sender, System.EventArgs e)
         {
-            bool tempbool;
-            tempbool = true;
             // An empty keyword is rejected here, so neither search routine is reached with "". An
             // empty string would make Contains true for every book.
             if (string.IsNullOrEmpty(book_search.Text))
             {
                 System.Windows.Forms.MessageBox.Show("Please enter a keyword to search.", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
             }
-            else if ((books_searchtitle.Checked == tempbool))
+            else if (books_searchtitle.Checked)
             {
                 // Exact Match and Contain share groupBox3. Exact Match is checked at start, so
                 // exact search is the default.
-                if ((book_exactsearch.Checked == tempbool))
+                if (book_exactsearch.Checked)
                 {
                     searchE(1);
                 }
@@ -1079,9 +1077,9 @@ namespace LibraryProjectIIwithGuis
                     search(1);
                 }
             }
-            else if ((books_searchid.Checked == tempbool))
+            else if (books_searchid.Checked)
             {
-                if ((book_exactsearch.Checked == tempbool))
+                if (book_exactsearch.Checked)
                 {
                     searchE(2);
                 }
@@ -1090,9 +1088,9 @@ namespace LibraryProjectIIwithGuis
                     search(2);
                 }
             }
-            else if ((books_searchauthor.Checked == tempbool))
+            else if (books_searchauthor.Checked)
             {
-                if ((book_exactsearch.Checked == tempbool))
+                if (book_exactsearch.Checked)
                 {
                     searchE(3);
                 }
@@ -1101,9 +1099,9 @@ namespace LibraryProjectIIwithGuis
                     search(3);
                 }
             }
-            else if ((books_searchpublisher.Checked == tempbool))
+            else if (books_searchpublisher.Checked)
             {
-                if ((book_exactsearch.Checked == tempbool))
+                if (book_exactsearch.Checked)
                 {
                     searchE(4);
                 }
@@ -1112,9 +1110,9 @@ namespace LibraryProjectIIwithGuis
                     search(4);
                 }
             }
-            else if ((books_searchcategory.Checked == tempbool))
+            else if (books_searchcategory.Checked)
             {
-                if ((book_exactsearch.Checked == tempbool))
+                if (book_exactsearch.Checked)
                 {
                     searchE(5);
                 }
@@ -1123,9 +1121,9 @@ namespace LibraryProjectIIwithGuis
                     search(5);
                 }
             }
-            else if ((books_searchany.Checked == tempbool))
+            else if (books_searchany.Checked)
             {
-                if ((book_exactsearch.Checked == tempbool))
+                if (book_exactsearch.Checked)
                 {
                     searchE(6);
                 }
