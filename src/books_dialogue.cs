@@ -537,7 +537,7 @@ namespace LibraryProjectIIwithGuis
         /// <summary>
         ///method to show the books that are issued to a member.
         /// </summary>
-        private void ViewOnlyPublished()
+        private void ViewOnlyIssued()
         {
             this.ViewBooks(temp_book => temp_book.getholder() != 0);
         }
@@ -545,7 +545,7 @@ namespace LibraryProjectIIwithGuis
         /// <summary>
         ///method to show the books that are not issued.
         /// </summary>
-        private void ViewOnlyNonPublished()
+        private void ViewOnlyNonIssued()
         {
             this.ViewBooks(temp_book => temp_book.getholder() == 0);
         }
@@ -981,12 +981,12 @@ namespace LibraryProjectIIwithGuis
         
         private void books_viewissued_Click(object sender, System.EventArgs e)
         {
-            ViewOnlyPublished();
+            ViewOnlyIssued();
         }
         
         private void books_viewnonissued_Click(object sender, System.EventArgs e)
         {
-            ViewOnlyNonPublished();
+            ViewOnlyNonIssued();
         }
         
         private void books_addbook_Click(object sender, System.EventArgs e)
